@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+namespace NorroVio.AMPNet.Common {
+	public class CategoryList : List<Category>{
+
+	}
+}

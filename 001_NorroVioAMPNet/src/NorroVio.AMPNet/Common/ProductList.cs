@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace NorroVio.AMPNet.Common {
+    /// <summary>
+    /// Encapsulates a list of Products
+    /// </summary>
+    public class ProductList : List<Product> {
+
+    }
+}

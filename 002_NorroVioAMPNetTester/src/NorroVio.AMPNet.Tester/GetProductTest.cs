@@ -1,0 +1,29 @@
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using NorroVio.AMPNet.Common;
+using System.Xml.Serialization;
+
+namespace NorroVio.AMPNet.Tester {
+    [TestClass]
+    public class GetProductTest {
+        private TestContext testContextInstance;
+        public GetProductTest() { }
+
+        public TestContext TestContext {
+            get {
+                return testContextInstance;
+            }
+            set {
+                testContextInstance = value;
+            }
+        }
+
+        [TestMethod]
+        public void GetProduct() {
+            long productKey = 23763289601;
+            AMP amp = new AMP();
+            Product product = amp.GetProduct(productKey);
+            Assert.IsTrue(product.ResourceKey == productKey);
+
+        }
+    }
+}

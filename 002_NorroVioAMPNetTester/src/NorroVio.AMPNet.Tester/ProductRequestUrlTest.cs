@@ -1,0 +1,212 @@
+using System;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using NorroVio.AMPNet.Common;
+
+namespace NorroVio.AMPNet.Tester {
+    public class ProductRequestUrlTest {
+        private TestContext testContextInstance;
+        public ProductRequestUrlTest() { }
+
+        public TestContext TestContext {
+            get {
+                return testContextInstance;
+            }
+            set {
+                testContextInstance = value;
+            }
+        }
+
+        [TestMethod]
+        public void TestSimpleQuery() {
+            AMP amp = new AMP();
+            string restUrl = "products/?fmt=xml&q=(\"chair\")&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Query.IncludeTerms("chair");
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+
+        }
+
+        [TestMethod]
+        public void TestQueryMulipleKeywords() {
+            AMP amp = new AMP();
+            string restUrl = "products/?fmt=xml&q=(\"chair\") AND (\"wood\") AND (\"vintage\")&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Query.IncludeTerms("chair");
+            spars.Query.IncludeTerms("wood");
+            spars.Query.IncludeTerms("vintage");
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestQueryKeywordsIncludedAndExcluded() {
+            AMP amp = new AMP();
+            string restUrl =
+                "products/?fmt=xml&q=(\"chair\") AND (\"wood\") AND (\"vintage\") NOT (\"tiger woods\" OR \"woodland\")&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Query.IncludeTerms("chair");
+            spars.Query.IncludeTerms("wood");
+            spars.Query.IncludeTerms("vintage");
+            spars.Query.ExcludeKeyword("tiger woods");
+            spars.Query.ExcludeKeyword("woodland");
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+        [TestMethod]
+        public void TestCategory1() {
+            AMP amp = new AMP();
+            string restUrl = "products/category/+1000--/?fmt=xml&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestCategory2() {
+            AMP amp = new AMP();
+            string restUrl = "products/category/+1000--,1001++/?fmt=xml&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
+            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.excluded));
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestCategory3() {
+            AMP amp = new AMP();
+            string restUrl = "products/category/+1000--,1001++,-1002--/?fmt=xml&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
+            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.excluded));
+            spars.Categories.Add(new CategoryParameterDetail(1002, CategoryParameterOption.inclusiveWithSubOptionsExcluded));
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestCategory4() {
+            AMP amp = new AMP();
+            string restUrl = "products/category/+1000--,1001++,-1002--,-1003++/?fmt=xml&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
+            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.excluded));
+            spars.Categories.Add(new CategoryParameterDetail(1002, CategoryParameterOption.inclusiveWithSubOptionsExcluded));
+            spars.Categories.Add(new CategoryParameterDetail(1003, CategoryParameterOption.inclusiveWithSubOptionsIncluded));
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestCategory4PlusQuery() {
+            AMP amp = new AMP();
+            string restUrl = "products/category/+1000--,1001++,-1002--,-1003++/?fmt=xml&q=(\"chair\") AND (\"wood\")&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
+            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.excluded));
+            spars.Categories.Add(new CategoryParameterDetail(1002, CategoryParameterOption.inclusiveWithSubOptionsExcluded));
+            spars.Categories.Add(new CategoryParameterDetail(1003, CategoryParameterOption.inclusiveWithSubOptionsIncluded));
+            spars.Query.IncludeTerms("chair");
+            spars.Query.IncludeTerms("wood");
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+          
+        }
+
+
+        [TestMethod]
+        public void TestPriceRangeFrom() {
+            AMP amp = new AMP();
+            string restUrl = "products/?fmt=xml&pr=50.00-&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.PriceRange.Start = 50;
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+        [TestMethod]
+        public void TestPriceRangeTo() {
+            AMP amp = new AMP();
+            string restUrl = "products/?fmt=xml&pr=0.00-100.00&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.PriceRange.End =100;
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestPriceRangeFromTo() {
+            AMP amp = new AMP();
+            string restUrl = "products/?fmt=xml&pr=50.00-100.00&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.PriceRange.Start = 50;
+            spars.PriceRange.End = 100;
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+        [TestMethod]
+        public void TestDateRangeFrom() {
+            AMP amp = new AMP();
+            string restUrl = "products/?fmt=xml&dfrom=01/01/2009&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.DateRange.Start = new DateTime(2009, 1, 1);
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+        [TestMethod]
+        public void TestDateRangeTo() {
+            AMP amp = new AMP();
+            string restUrl = "products/?fmt=xml&dto=12/31/2009&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.DateRange.End = new DateTime(2009, 12, 31);
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+        [TestMethod]
+        public void TestDateRangeFromTo() {
+            AMP amp = new AMP();
+            string restUrl = "products/?fmt=xml&dfrom=01/01/2009&dto=12/31/2009&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.DateRange.Start = new DateTime(2009, 1, 1);
+            spars.DateRange.End = new DateTime(2009, 12, 31);
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestSimpleMerchant() {
+            AMP amp = new AMP();
+            string restUrl = "products/merchant/1000/?fmt=xml&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Merchants.Add(1000);
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestMultipleMerchants() {
+            AMP amp = new AMP();
+            string restUrl = "products/merchant/1000,1001/?fmt=xml&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Merchants.Add(1000);
+            spars.Merchants.Add(1001);
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestComplex1() {
+            AMP amp = new AMP();
+            string restUrl = "products/category/+1000--/?fmt=xml&q=(\"chair\") AND (\"wood\")&dfrom=01/01/2009&dto=12/31/2009&pgsz=20&pgno=1";
+            SearchParameters spars = new SearchParameters();
+            spars.Query.IncludeTerms("chair");
+            spars.Query.IncludeTerms("wood");
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
+            spars.DateRange.Start = new DateTime(2009, 1, 1);
+            spars.DateRange.End = new DateTime(2009, 12, 31);
+            string url = spars.ToUrl();
+            Assert.AreEqual(restUrl, url, true);
+        }
+    }
+}

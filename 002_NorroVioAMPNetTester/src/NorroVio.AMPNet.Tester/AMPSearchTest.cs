@@ -25,7 +25,8 @@ namespace NorroVio.AMPNet.Tester {
             spars.Query.IncludeTerms("kit");
             spars.Query.ExcludeKeyword("Grinder");
             ProductResults resultset = amp.SearchProducts(spars);
-            Assert.IsTrue(true);
+            Assert.AreEqual(2, resultset.TotalItems);
+            CollectionAssert.AreEqual(new long[] { 41000000001, 41000000002 }, resultset.Products.ConvertAll(p => p.ResourceKey));
         }
 
         [TestMethod]
@@ -40,7 +41,9 @@ namespace NorroVio.AMPNet.Tester {
             spars.PriceRange.End = 25;
             spars.DateRange.Start = new DateTime(2009, 1, 1);
             ProductResults resultset = amp.SearchProducts(spars);
-            Assert.IsTrue(true);
+            Assert.AreEqual(12, resultset.TotalItems);
+            Assert.AreEqual(2, resultset.Parameters.PageNumber);
+            CollectionAssert.AreEqual(new long[] { 23763289611, 23763289612 }, resultset.Products.ConvertAll(p => p.ResourceKey));
         }
         [TestMethod]
         public void SearchComplexSearch2() {
@@ -56,7 +59,9 @@ namespace NorroVio.AMPNet.Tester {
             spars.Merchants.Add(309200386);
             spars.Merchants.Add(269157890);
             ProductResults resultset = amp.SearchProducts(spars);
-            Assert.IsTrue(true);
+            Assert.AreEqual(8, resultset.TotalItems);
+            CollectionAssert.AreEqual(new long[] { 23763289601, 23763289602, 23763289603, 23763289604, 23763289606, 23763289607, 23763289609, 23763289612 },
+                resultset.Products.ConvertAll(p => p.ResourceKey));
         }
 
         [TestMethod]
@@ -73,7 +78,8 @@ namespace NorroVio.AMPNet.Tester {
             spars.DateRange.End = new DateTime(2009, 3, 1);
             spars.Categories.Add(new CategoryParameterStaight("1267, 1272"));
             ProductResults resultset = amp.SearchProducts(spars);
-            Assert.IsTrue(true);
+            Assert.AreEqual(3, resultset.TotalItems);
+            Assert.AreEqual(0, resultset.Products.Count);
         }
 
         [TestMethod]
@@ -88,10 +94,11 @@ namespace NorroVio.AMPNet.Tester {
             spars.PriceRange.End = 10;
             spars.DateRange.Start = new DateTime(2009, 1, 1);
             spars.DateRange.End = new DateTime(2009, 3, 1);
-            spars.Categories.Add(new CategoryParameterDetail(1267,CategoryParameterOption.included));
-            spars.Categories.Add(new CategoryParameterDetail(1272, CategoryParameterOption.inclusiveWithSubOptionsExcluded));
+            spars.Categories.Add(new CategoryParameterDetail(1267,CategoryParameterOption.ExcludeChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1272, CategoryParameterOption.ExcludeCategoryAndChildren));
             ProductResults resultset = amp.SearchProducts(spars);
-            Assert.IsTrue(true);
+            Assert.AreEqual(1, resultset.TotalItems);
+            Assert.AreEqual(0, resultset.Products.Count);
         }
 
     }

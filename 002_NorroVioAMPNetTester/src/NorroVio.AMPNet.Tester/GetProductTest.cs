@@ -1,6 +1,7 @@
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using NorroVio.AMPNet.Common;
 using System.Xml.Serialization;
+using NorroVio.AMPNet.Utils;
 
 namespace NorroVio.AMPNet.Tester {
     [TestClass]
@@ -24,6 +25,17 @@ namespace NorroVio.AMPNet.Tester {
             Product product = amp.GetProduct(productKey);
             Assert.IsTrue(product.ResourceKey == productKey);
 
+        }
+
+        [TestMethod]
+        public void GetUnknownProduct() {
+            AMP amp = new AMP();
+            Assert.ThrowsExactly<AMPNetException>(() => amp.GetProduct(1));
+        }
+
+        [TestMethod]
+        public void DeserializeBadXml() {
+            Assert.ThrowsExactly<DeserializationException>(() => Serialization.Deserialize("<Product><ResourceKey>", typeof(Product)));
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using NorroVio.AMPNet.Common;
+using NorroVio.AMPNet.Utils;
 
 namespace NorroVio.AMPNet.Tester {
+    [TestClass]
     public class ProductRequestUrlTest {
         private TestContext testContextInstance;
         public ProductRequestUrlTest() { }
@@ -58,7 +60,7 @@ namespace NorroVio.AMPNet.Tester {
             AMP amp = new AMP();
             string restUrl = "products/category/+1000--/?fmt=xml&pgsz=20&pgno=1";
             SearchParameters spars = new SearchParameters();
-            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.ExcludeChildren));
             string url = spars.ToUrl();
             Assert.AreEqual(restUrl, url, true);
         }
@@ -68,8 +70,8 @@ namespace NorroVio.AMPNet.Tester {
             AMP amp = new AMP();
             string restUrl = "products/category/+1000--,1001++/?fmt=xml&pgsz=20&pgno=1";
             SearchParameters spars = new SearchParameters();
-            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
-            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.excluded));
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.ExcludeChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.IncludeChildren));
             string url = spars.ToUrl();
             Assert.AreEqual(restUrl, url, true);
         }
@@ -79,9 +81,9 @@ namespace NorroVio.AMPNet.Tester {
             AMP amp = new AMP();
             string restUrl = "products/category/+1000--,1001++,-1002--/?fmt=xml&pgsz=20&pgno=1";
             SearchParameters spars = new SearchParameters();
-            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
-            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.excluded));
-            spars.Categories.Add(new CategoryParameterDetail(1002, CategoryParameterOption.inclusiveWithSubOptionsExcluded));
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.ExcludeChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.IncludeChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1002, CategoryParameterOption.ExcludeCategoryAndChildren));
             string url = spars.ToUrl();
             Assert.AreEqual(restUrl, url, true);
         }
@@ -91,10 +93,10 @@ namespace NorroVio.AMPNet.Tester {
             AMP amp = new AMP();
             string restUrl = "products/category/+1000--,1001++,-1002--,-1003++/?fmt=xml&pgsz=20&pgno=1";
             SearchParameters spars = new SearchParameters();
-            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
-            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.excluded));
-            spars.Categories.Add(new CategoryParameterDetail(1002, CategoryParameterOption.inclusiveWithSubOptionsExcluded));
-            spars.Categories.Add(new CategoryParameterDetail(1003, CategoryParameterOption.inclusiveWithSubOptionsIncluded));
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.ExcludeChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.IncludeChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1002, CategoryParameterOption.ExcludeCategoryAndChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1003, CategoryParameterOption.ExcludeCategoryIncludeChilden));
             string url = spars.ToUrl();
             Assert.AreEqual(restUrl, url, true);
         }
@@ -104,10 +106,10 @@ namespace NorroVio.AMPNet.Tester {
             AMP amp = new AMP();
             string restUrl = "products/category/+1000--,1001++,-1002--,-1003++/?fmt=xml&q=(\"chair\") AND (\"wood\")&pgsz=20&pgno=1";
             SearchParameters spars = new SearchParameters();
-            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
-            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.excluded));
-            spars.Categories.Add(new CategoryParameterDetail(1002, CategoryParameterOption.inclusiveWithSubOptionsExcluded));
-            spars.Categories.Add(new CategoryParameterDetail(1003, CategoryParameterOption.inclusiveWithSubOptionsIncluded));
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.ExcludeChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1001, CategoryParameterOption.IncludeChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1002, CategoryParameterOption.ExcludeCategoryAndChildren));
+            spars.Categories.Add(new CategoryParameterDetail(1003, CategoryParameterOption.ExcludeCategoryIncludeChilden));
             spars.Query.IncludeTerms("chair");
             spars.Query.IncludeTerms("wood");
             string url = spars.ToUrl();
@@ -202,11 +204,30 @@ namespace NorroVio.AMPNet.Tester {
             SearchParameters spars = new SearchParameters();
             spars.Query.IncludeTerms("chair");
             spars.Query.IncludeTerms("wood");
-            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.included));
+            spars.Categories.Add(new CategoryParameterDetail(1000, CategoryParameterOption.ExcludeChildren));
             spars.DateRange.Start = new DateTime(2009, 1, 1);
             spars.DateRange.End = new DateTime(2009, 12, 31);
             string url = spars.ToUrl();
             Assert.AreEqual(restUrl, url, true);
+        }
+
+        [TestMethod]
+        public void TestProductSearchRequestUrl() {
+            string requestUrl = "http://127.0.0.1:18080/products/?fmt=xml&q=(\"chair\")&pgsz=20&pgno=1&appid=NorroVioTester";
+            SearchParameters spars = new SearchParameters();
+            spars.Query.IncludeTerms("chair");
+            Assert.AreEqual(requestUrl, AMP.ProductSearchRequestUrl(spars));
+        }
+
+        [TestMethod]
+        public void TestMissingApplicationId() {
+            string applicationId = WrapperConfig.ApplicationId;
+            WrapperConfig.ApplicationId = null;
+            try {
+                Assert.ThrowsExactly<ConfigurationException>(() => AMP.GetProductRequestUrl(23763289601));
+            } finally {
+                WrapperConfig.ApplicationId = applicationId;
+            }
         }
     }
 }

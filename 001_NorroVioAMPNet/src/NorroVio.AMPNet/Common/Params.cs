@@ -1,4 +1,8 @@
 namespace NorroVio.AMPNet.Common {
+	public interface Parameter {
+		string ToUrl();
+	}
+
 	public interface CategoryParameter {
 		string ToUrl();
 	}
@@ -8,5 +12,14 @@ namespace NorroVio.AMPNet.Common {
 		ExcludeChildren,
 		ExcludeCategoryAndChildren,
 		ExcludeCategoryIncludeChilden
+	}
+
+	public enum CurrencyType {
+		Undefined,
+		USD
+	}
+
+	public enum DimensionUnitType {
+		Undefined
 	}
 }

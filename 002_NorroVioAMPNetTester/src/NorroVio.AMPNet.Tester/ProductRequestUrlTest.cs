@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 using NorroVio.AMPNet.Common;
 using NorroVio.AMPNet.Utils;
@@ -146,6 +147,15 @@ namespace NorroVio.AMPNet.Tester {
             spars.PriceRange.End = 100;
             string url = spars.ToUrl();
             Assert.AreEqual(restUrl, url, true);
+            spars.PriceRange.End = 1500;
+            Assert.AreEqual("products/?fmt=xml&pr=50.00-1500.00&pgsz=20&pgno=1", spars.ToUrl(), true);
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.AreEqual("products/?fmt=xml&pr=50.00-1500.00&pgsz=20&pgno=1", spars.ToUrl(), true);
+            } finally {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
         [TestMethod]
         public void TestDateRangeFrom() {
@@ -174,6 +184,13 @@ namespace NorroVio.AMPNet.Tester {
             spars.DateRange.End = new DateTime(2009, 12, 31);
             string url = spars.ToUrl();
             Assert.AreEqual(restUrl, url, true);
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.AreEqual(restUrl, spars.ToUrl(), true);
+            } finally {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [TestMethod]

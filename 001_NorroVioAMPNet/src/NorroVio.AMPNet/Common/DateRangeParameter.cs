@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 namespace NorroVio.AMPNet.Common {
 	public class DateRangeParameter : Parameter {
 		private DateTime _start;
@@ -16,9 +17,9 @@ namespace NorroVio.AMPNet.Common {
 
 		public string ToUrl() {
 			string dateRange = string.Empty;
-			if (_start != DateTime.MinValue && _end == DateTime.MinValue) dateRange = string.Format("{0}={1:MM/dd/yyyy}", ParameterNames.DATE_FROM, _start);
-			if (_start == DateTime.MinValue && _end != DateTime.MinValue) dateRange = string.Format("{0}={1:MM/dd/yyyy}", ParameterNames.DATE_TO, _end);
-			if (_start != DateTime.MinValue && _end != DateTime.MinValue) dateRange = string.Format("{0}={1:MM/dd/yyyy}&{2}={3:MM/dd/yyyy}", ParameterNames.DATE_FROM, _start, ParameterNames.DATE_TO, _end);
+			if (_start != DateTime.MinValue && _end == DateTime.MinValue) dateRange = string.Format(CultureInfo.InvariantCulture, "{0}={1:MM/dd/yyyy}", ParameterNames.DATE_FROM, _start);
+			if (_start == DateTime.MinValue && _end != DateTime.MinValue) dateRange = string.Format(CultureInfo.InvariantCulture, "{0}={1:MM/dd/yyyy}", ParameterNames.DATE_TO, _end);
+			if (_start != DateTime.MinValue && _end != DateTime.MinValue) dateRange = string.Format(CultureInfo.InvariantCulture, "{0}={1:MM/dd/yyyy}&{2}={3:MM/dd/yyyy}", ParameterNames.DATE_FROM, _start, ParameterNames.DATE_TO, _end);
 			return dateRange;
 		}
 	}

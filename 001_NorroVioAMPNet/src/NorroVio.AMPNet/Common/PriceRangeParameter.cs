@@ -1,3 +1,4 @@
+using System.Globalization;
 namespace NorroVio.AMPNet.Common {
 	public class PriceRangeParameter : Parameter{
 		private decimal _start;
@@ -15,8 +16,8 @@ namespace NorroVio.AMPNet.Common {
 
 		public string ToUrl() {
 			if (_start == _end) return string.Empty;
-			if (_end == 0) return string.Format("{0}={1:N2}-", ParameterNames.PRICE, _start);
-			return string.Format("{0}={1:N2}-{2:N2}", ParameterNames.PRICE, _start, _end);
+			if (_end == 0) return string.Format(CultureInfo.InvariantCulture, "{0}={1:F2}-", ParameterNames.PRICE, _start);
+			return string.Format(CultureInfo.InvariantCulture, "{0}={1:F2}-{2:F2}", ParameterNames.PRICE, _start, _end);
 		}
 	}
 }

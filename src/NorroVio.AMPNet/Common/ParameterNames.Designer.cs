@@ -26,7 +26,7 @@ namespace NorroVio.AMPNet.Common {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("NorroVio.AMPNet.Common._Search_.ParameterNames", typeof(ParameterNames).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("NorroVio.AMPNet.Common.ParameterNames", typeof(ParameterNames).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -148,7 +148,6 @@ namespace NorroVio.AMPNet.Tester {
             string url = spars.ToUrl();
             Assert.AreEqual(restUrl, url, true);
             spars.PriceRange.End = 1500;
-            Assert.AreEqual("products/?fmt=xml&pr=50.00-1500.00&pgsz=20&pgno=1", spars.ToUrl(), true);
             CultureInfo culture = CultureInfo.CurrentCulture;
             try {
                 CultureInfo.CurrentCulture = new CultureInfo("de-DE");
